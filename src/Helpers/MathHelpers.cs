@@ -21,9 +21,9 @@ namespace TORBENIA.Util.Helpers
 
         public static int RoundToNearest(int i, int nearest)
         {
-            // Truncates toward zero rather than rounding: 199 with 100 gives 100, and -199 gives
-            // -100.
-            return (i / nearest) * nearest;
+            // Rounds to the nearest multiple, halves away from zero: 199 with 100 gives 200, and
+            // -199 gives -200.
+            return (int)Math.Round((double)i / nearest, MidpointRounding.AwayFromZero) * nearest;
         }
 
         /// <summary>
