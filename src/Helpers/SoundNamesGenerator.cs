@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 namespace TORBENIA.Util.Helpers
@@ -44,9 +45,9 @@ namespace TORBENIA.Util.Helpers
 
             foreach (string soundEnumValue in soundFileList)
             {
-                // File names become enum members as they stand; names with spaces or leading
-                // digits would not compile.
-                sb.AppendFormat(ENUM_VALUE_FORMAT, soundEnumValue);
+                // File names become enum members with whitespace runs removed; names with leading
+                // digits would still not compile.
+                sb.AppendFormat(ENUM_VALUE_FORMAT, Regex.Replace(soundEnumValue, WHITESPACE_REGEX_PATTERN, string.Empty));
             }
 
             string enumFileContents = string.Format(CLASS_ELEM_FORMAT, sb.ToString());
