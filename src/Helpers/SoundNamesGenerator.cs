@@ -35,6 +35,7 @@ namespace TORBENIA.Util.Helpers
                                     .Where(file => file.ToLower().EndsWith("wav") || file.ToLower().EndsWith("mp3") || file.ToLower().EndsWith("ogg"))
                                     .ToList()
                                     .Select(soundFilePath => Path.GetFileNameWithoutExtension(soundFilePath))
+                                    .Distinct()
                                     .ToList();
 
                 // Sorting keeps enum order stable between runs regardless of file system order.

@@ -29,6 +29,7 @@ namespace TORBENIA.Util.Tests
             File.WriteAllText("Assets/TORBENIA/Sounds/Music/Theme.OGG", "");
             File.WriteAllText("Assets/TORBENIA/Sounds/Door Open.wav", "");
             File.WriteAllText("Assets/TORBENIA/Sounds/Beep.mp3", "");
+            File.WriteAllText("Assets/TORBENIA/Sounds/Music/Beep.wav", "");
             File.WriteAllText("Assets/TORBENIA/Sounds/notes.txt", "");
 
             SoundNamesGenerator.GenerateEnumFile();
