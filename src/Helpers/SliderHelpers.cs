@@ -8,10 +8,10 @@ namespace TORBENIA.Util.Helpers
         {
             // The listeners are held aside and restored after the value is set, so callers see no
             // onValueChanged call.
-            Slider.SliderEvent tempBoolEvent = slider.onValueChanged;
+            Slider.SliderEvent tempEvent = slider.onValueChanged;
             slider.onValueChanged = new Slider.SliderEvent();
             slider.value = sliderValue;
-            slider.onValueChanged = tempBoolEvent;
+            slider.onValueChanged = tempEvent;
         }
     }
 }
