@@ -33,7 +33,6 @@ namespace TORBENIA.Util.Helpers
                 // wav, mp3 or ogg is taken.
                 soundFileList = Directory.GetFiles(soundFilesPath, "*.*", SearchOption.AllDirectories)
                                     .Where(file => file.ToLower().EndsWith("wav") || file.ToLower().EndsWith("mp3") || file.ToLower().EndsWith("ogg"))
-                                    .ToList()
                                     .Select(soundFilePath => Path.GetFileNameWithoutExtension(soundFilePath))
                                     .Distinct()
                                     .ToList();
