@@ -10,7 +10,7 @@ using UnityEngine.UI;
 namespace TORBENIA.Util.Example
 {
     /// <summary>
-    /// Calls each job of the library once, as a game's scripts would, and prints what comes back.
+    /// Calls each helper of the library once, as a game's scripts would, and prints what comes back.
     /// </summary>
     public static class Program
     {
